@@ -1,0 +1,5 @@
+namespace Rendario.Common.Metadata
+{
+    using System.Xml.Schema;
+    using Rendario.Common.Metadata.Interfaces;
+}
