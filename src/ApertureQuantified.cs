@@ -290,7 +290,7 @@ namespace Rendario.Common.Metadata
                 // offset maps to a null Point.
                 if (PositionOffset == null)
                     return null;
-                // Relies on the explicit conversion from Point<Length> to System.Windows.Point.
+                // Relies on the implicit conversion from Point<Length> to System.Windows.Point.
                 return (System.Windows.Point)PositionOffset.Value;
             }
             set

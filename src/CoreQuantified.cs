@@ -14,7 +14,7 @@ namespace Rendario.Common.Metadata
     [XmlType("Core")]
     [TypeConverter(typeof(CoreConverter))]
     [Description("Core file properties.")]
-    public class CoreQuantified : INotifyPropertyChanged, Rendario.Common.Metadata.Interfaces.Quantified.ICoreQuantified
+    public partial class CoreQuantified : INotifyPropertyChanged, Rendario.Common.Metadata.Interfaces.Quantified.ICoreQuantified
     {
 
         #region Constructors

@@ -15,7 +15,7 @@ namespace Rendario.Common.Metadata
   [RefreshProperties( RefreshProperties.All )]
   [Editor( typeof( CustomCollectionEditor ), typeof( UITypeEditor ) )]
   [TypeConverterAttribute( typeof( DetectorCollectionConverter ) )]
-  public class DetectorCollection : List< DetectorQuantified >, IDetectorCollectionQuantified
+  public partial class DetectorCollection : List< DetectorQuantified >, IDetectorCollectionQuantified
   {
     /// <summary>
     /// Gets a value indicating whether the collection is read-only.

@@ -14,7 +14,7 @@ namespace Rendario.Common.Metadata
   /// </summary>
   [Serializable]
   [System.Xml.Serialization.XmlType("Detector")]
-  public abstract class DetectorQuantified : INotifyPropertyChanged, IDetectorQuantified, IDetector
+  public abstract partial class DetectorQuantified : INotifyPropertyChanged, IDetectorQuantified, IDetector
   {
     #region Fields
 
@@ -214,7 +214,7 @@ namespace Rendario.Common.Metadata
         }
         customSectionField = value;
 
-        this.OnPropertyChanged("CustomSection");
+        this.OnPropertyChanged("CustomSections");
       }
     }
     [EditorBrowsable(EditorBrowsableState.Never)]

@@ -6,7 +6,6 @@ using Rendario.Common.Metadata.Interfaces;
 using Rendario.Common.Metadata.Interfaces.Quantified;
 using Rendario.Common.Quantities;
 using Rendario.Common.Metadata.Interfaces.DataTypes;
-using Rendario.Common.Metadata.Interfaces.Quantified.DataTypes;
 using System.Xml.Serialization;
 
 namespace Rendario.Common.Metadata {
@@ -251,7 +250,7 @@ namespace Rendario.Common.Metadata {
                 if (customSectionField != null && customSectionField.Equals(value))
                     return;
                 customSectionField = value;
-                OnPropertyChanged("CustomSection");
+                OnPropertyChanged("CustomSections");
             }
         }
         [EditorBrowsable(EditorBrowsableState.Never)]

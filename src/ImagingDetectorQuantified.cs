@@ -8,7 +8,6 @@ namespace Rendario.Common.Metadata
     using Rendario.Common.Metadata.Interfaces.DataTypes;
     using Rendario.Common.Metadata.Interfaces.Quantified;
     using Rendario.Common.Quantities;
-    using Rendario.Common.Quantities.Exceptions;
     using Length = Rendario.Common.Quantities.Length;
 
     /// <summary>

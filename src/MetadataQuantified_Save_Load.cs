@@ -26,7 +26,7 @@ namespace Rendario.Common.Metadata
             var txt = Serialize();
             // Any existing file is overwritten, and the text is written as UTF-16 with a byte
             // order mark. WriteLine adds a line break after the XML.
-            using (var writer = new StreamWriter(fileName, false, Encoding.Unicode))
+            using (var writer = new StreamWriter(fileName, false, System.Text.Encoding.Unicode))
             {
                 writer.WriteLine(txt);
                 writer.Close();

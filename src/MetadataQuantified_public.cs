@@ -415,7 +415,7 @@ namespace Rendario.Common.Metadata
             {
                 if ((customSectionField != null) && customSectionField.Equals(value)) return;
                 customSectionField = value;
-                OnPropertyChanged("CustomSection");
+                OnPropertyChanged("CustomSections");
             }
         }
         /// <summary>
