@@ -70,6 +70,9 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Equal("Model 7", m.Instrument.InstrumentModel);
             Assert.Equal("Column A", m.Acquisition.ColumnType);
             Assert.Equal(BeamType.Electron, m.Acquisition.BeamType);
+            Assert.Equal("Objective", m.Optics.Apertures[0].Name);
+            Assert.Equal(new Length(3e-5), m.Optics.Apertures[0].Diameter);
+            Assert.Equal(new ElectronVolt(1.5), m.EnergyFilterSettings.EnergyShift);
 
             var position = m.StageSettings.StagePosition;
             Assert.Equal(new Length(0.002), position.Y);
@@ -88,6 +91,7 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Equal(512, imaging.ReadoutArea.Width);
             Assert.Equal(2u, imaging.Binning.Y);
             Assert.Equal(DarkGainCorrectionType.DarkGain, imaging.DarkGainCorrectionType);
+            Assert.Equal(new Shutter(ShutterType.Rolling, "PreSpecimen"), imaging.Shutters[0]);
             Assert.Equal(new ElectronVolt(5), ((AnalyticalDetectorQuantified)m.Detectors[2]).Dispersion);
             Assert.Equal(new Time(30), ((AnalyticalDetectorQuantified)m.Detectors[2]).LiveTime);
 
@@ -103,6 +107,7 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Equal(new Length(2e-9), result.PixelSize.Value.Y);
             Assert.Equal(768u, result.ImageSize.Value.Y);
             Assert.Equal(0.25, (double)result.AcquisitionArea.Value.Height);
+            Assert.Equal(new ReferenceTransformation(1, 0, 0, 1, 0.5, -0.5, Unit.Meter), result.ReferenceTransformation);
 
             Assert.Equal(new[] { "Barcode:B-123", "RFID:R-9" }, m.Labels.Select(l => l.Type + ":" + l.Value));
             var property = m.CustomProperties.Single().Properties.Single();
