@@ -21,7 +21,7 @@ namespace Rendario.Base.PortableTypes
 
         public static explicit operator double(RatioBase ratio)
         {
-            return ratio.Value;
+            return ratio == null ? double.NaN : ratio.Value;
         }
 
         public static implicit operator double?(RatioBase ratio)
