@@ -55,27 +55,27 @@ namespace Rendario.Common.Metadata
     }
 
     /// <summary>
-    /// Serves both the plain StagePosition and StagePositionQuantified; the property being edited
-    /// tells which one to create.
+    /// Serves both the plain StagePosition, whose X is a number, and StagePositionQuantified,
+    /// whose X is a Length.
     /// </summary>
     public class StagePositionConverter : StructConverter
     {
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {
-            if (context != null && context.PropertyDescriptor != null && context.PropertyDescriptor.PropertyType == typeof(StagePositionQuantified))
+            if (propertyValues["X"] is double)
             {
-                return new StagePositionQuantified
+                return new StagePosition((double)propertyValues["X"], (double)propertyValues["Y"], (double)propertyValues["Z"], (double)propertyValues["Rotation"])
                 {
-                    X = (Length)propertyValues["X"],
-                    Y = (Length)propertyValues["Y"],
-                    Z = (Length)propertyValues["Z"],
-                    Rotation = (Angle)propertyValues["Rotation"],
-                    Tilt = (TiltQuantified?)propertyValues["Tilt"]
+                    Tilt = (Tilt?)propertyValues["Tilt"]
                 };
             }
-            return new StagePosition((double)propertyValues["X"], (double)propertyValues["Y"], (double)propertyValues["Z"], (double)propertyValues["Rotation"])
+            return new StagePositionQuantified
             {
-                Tilt = (Tilt?)propertyValues["Tilt"]
+                X = (Length)propertyValues["X"],
+                Y = (Length)propertyValues["Y"],
+                Z = (Length)propertyValues["Z"],
+                Rotation = (Angle)propertyValues["Rotation"],
+                Tilt = (TiltQuantified?)propertyValues["Tilt"]
             };
         }
     }
