@@ -12,6 +12,7 @@ namespace Rendario.Common.Metadata
     /// </summary>
     [Serializable]
     [XmlType("Acquisition")]
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     [Description("General properties of the acquisition not related to a specific subsystem.")]
     public class AcquisitionQuantified : INotifyPropertyChanged, IAcquisitionQuantified, IAcquisition
     {

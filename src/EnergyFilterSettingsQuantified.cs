@@ -12,6 +12,7 @@ namespace Rendario.Common.Metadata
     /// </summary>
     [Serializable]
     [XmlType("EnergyFilterSettings")]
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     [Description("Properties of the Energy Filter.")]
     public class EnergyFilterSettingsQuantified : INotifyPropertyChanged, IEnergyFilterSettingsQuantified, IEnergyFilterSettings
     {

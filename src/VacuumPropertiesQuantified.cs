@@ -12,6 +12,7 @@ namespace Rendario.Common.Metadata
     /// </summary>
     [Serializable]
     [XmlType("VacuumProperties")]
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     [Description("Properties of the vacuum subsystem.")]
     public class VacuumPropertiesQuantified : INotifyPropertyChanged, IVacuumPropertiesQuantified, IVacuumProperties
     {
