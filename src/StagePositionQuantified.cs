@@ -91,11 +91,15 @@ namespace Rendario.Common.Metadata
             get { return !Interfaces.DataTypes.ShouldSerializeHelpers.ShouldSerialize(this); }
         }
 
+        /// <summary>
+        /// As StagePosition's text; an unset rotation is left out.
+        /// </summary>
         public override string ToString()
         {
+            var rotation = Rotation == null ? string.Empty : ", R=" + Rotation;
             if (!Tilt.HasValue)
-                return string.Format("{{X={0}, Y={1}, Z={2}, R={3}}}", X, Y, Z, Rotation);
-            return string.Format("{{X={0}, Y={1}, Z={2}, R={3}, TiltA={4}, TiltB={5}}}", X, Y, Z, Rotation, Tilt.Value.Alpha, Tilt.Value.Beta);
+                return string.Format("{{X={0}, Y={1}, Z={2}{3}}}", X, Y, Z, rotation);
+            return string.Format("{{X={0}, Y={1}, Z={2}{3}, TiltA={4}, TiltB={5}}}", X, Y, Z, rotation, Tilt.Value.Alpha, Tilt.Value.Beta);
         }
     }
 
