@@ -136,7 +136,7 @@ namespace Rendario.Common.Metadata
 
         [Category("Required")]
         [Description("Total size of the frame (scan only) Width, Height [pixels]. Total size possible.\r\nAlso spans the resolution of the pixel series or spectrum series.")]
-        [TypeConverter(typeof(SizeConverter))]
+        [TypeConverter(typeof(System.Drawing.SizeConverter))]
         public System.Drawing.Size ScanSize
         {
             get

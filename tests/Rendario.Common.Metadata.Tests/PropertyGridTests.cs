@@ -86,8 +86,13 @@ namespace Rendario.Common.Metadata.Tests
         }
 
         [Fact]
-        public void DateAndXmlGoToTextAndBack()
+        public void DateSizeAndXmlGoToTextAndBack()
         {
+            var scan = new ScanSettingsQuantified(new System.Drawing.Size(2048, 1536));
+            var size = Property(scan, "ScanSize").Converter;
+            Assert.Equal("2048, 1536", size.ConvertToInvariantString(scan.ScanSize));
+            Assert.Equal(new System.Drawing.Size(640, 480), size.ConvertFromInvariantString("640, 480"));
+
             var core = new CoreQuantified();
             var date = Property(core, "FileDatetime").Converter;
             var when = new DateTime(2026, 3, 4, 5, 6, 7);
