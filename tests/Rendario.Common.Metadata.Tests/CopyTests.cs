@@ -38,6 +38,7 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Equal("Pt", gis.Gases[0].GasType);
             Assert.Equal(2, gis.Gases.Count);
             Assert.Equal("Port B", gisCopy.PortName);
+            Assert.Equal("Port B", gis.Copy().PortName);
 
             var imaging = (ImagingDetectorQuantified)metadata.Detectors[1];
             var imagingCopy = (ImagingDetectorQuantified)imaging.Copy();

@@ -2,7 +2,7 @@
 
 namespace Rendario.Common.Metadata.Interfaces.Quantified{
   	///<summary> IGis held as quantities </summary>
-	public interface IGisQuantified{
+	public interface IGisQuantified : IGis{
 
   	///<summary> Gas Collection </summary>
 	IGasCollectionQuantified Gases { get; set;}
