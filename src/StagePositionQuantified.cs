@@ -92,12 +92,12 @@ namespace Rendario.Common.Metadata
         }
 
         /// <summary>
-        /// As StagePosition's text; an unset rotation is left out.
+        /// As StagePosition's text; an unset rotation or tilt is left out.
         /// </summary>
         public override string ToString()
         {
-            var rotation = Rotation == null ? string.Empty : ", R=" + Rotation;
-            if (!Tilt.HasValue)
+            var rotation = ShouldSerializeRotation() ? ", R=" + Rotation : string.Empty;
+            if (!ShouldSerializeTilt())
                 return string.Format("{{X={0}, Y={1}, Z={2}{3}}}", X, Y, Z, rotation);
             return string.Format("{{X={0}, Y={1}, Z={2}{3}, TiltA={4}, TiltB={5}}}", X, Y, Z, rotation, Tilt.Value.Alpha, Tilt.Value.Beta);
         }
