@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using Rendario.Common.Metadata.Interfaces;
 using Rendario.Common.Metadata.Interfaces.Quantified;
-using Rendario.Common.Quantities;
 
 namespace Rendario.Common.Metadata
 {

@@ -69,14 +69,6 @@ namespace Rendario.Common.Metadata
     [Serializable]
     public struct CustomProperty
     {
-        public CustomProperty(string name, string value, RawDatatype datatype)
-            : this()
-        {
-            Name = name;
-            Value = value;
-            Datatype = datatype;
-        }
-
         [Description("The name of the property.")]
         public string Name { get; set; }
 

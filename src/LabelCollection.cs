@@ -24,12 +24,6 @@ namespace Rendario.Common.Metadata
     {
         public Label() { }
 
-        public Label(string type, string value)
-        {
-            Type = type;
-            Value = value;
-        }
-
         [TypeConverter(typeof(LabelTypeValuesConverter))]
         [Description("The type of the label.")]
         public string Type { get; set; }

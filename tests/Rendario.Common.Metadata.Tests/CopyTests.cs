@@ -53,7 +53,7 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Single(metadata.CustomSections);
 
             var properties = metadata.CustomProperties.Copy();
-            properties[0].Properties.Add(new CustomProperty("Pan", "1", RawDatatype.Int));
+            properties[0].Properties.Add(new CustomProperty { Name = "Pan" });
             Assert.Single(metadata.CustomProperties[0].Properties);
 
             var apertures = metadata.Optics.Apertures.Copy();

@@ -112,7 +112,7 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Equal(new[] { "Barcode:B-123", "RFID:R-9" }, m.Labels.Select(l => l.Type + ":" + l.Value));
             var property = m.CustomProperties.Single().Properties.Single();
             Assert.Equal("Viewer", m.CustomProperties[0].Scope);
-            Assert.Equal(new CustomProperty("Zoom", "2.5", RawDatatype.Double), property);
+            Assert.Equal(new CustomProperty { Name = "Zoom", Value = "2.5", Datatype = RawDatatype.Double }, property);
             Assert.Equal("Viewer", m.CustomSections[0].Scope);
             Assert.Equal("<View zoom=\"2\"><Note>n</Note></View>", m.CustomSections[0].AnyXML.OuterXml);
         }

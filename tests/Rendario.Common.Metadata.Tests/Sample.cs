@@ -40,10 +40,10 @@ namespace Rendario.Common.Metadata.Tests
                 AcquisitionArea = new RectangleR(0.1, 0.2, 0.5, 0.25),
                 ReferenceTransformation = new ReferenceTransformation(1, 0, 0, 1, 0.5, -0.5, Unit.Meter)
             };
-            metadata.Labels.Add(new Label(LabelTypeValues.Barcode, "B-123"));
-            metadata.Labels.Add(new Label(LabelTypeValues.RFID, "R-9"));
+            metadata.Labels.Add(new Label { Type = LabelTypeValues.Barcode, Value = "B-123" });
+            metadata.Labels.Add(new Label { Type = LabelTypeValues.RFID, Value = "R-9" });
             var group = new CustomPropertyCollection("Viewer");
-            group.Properties.Add(new CustomProperty("Zoom", "2.5", RawDatatype.Double));
+            group.Properties.Add(new CustomProperty { Name = "Zoom", Value = "2.5", Datatype = RawDatatype.Double });
             metadata.CustomProperties.Add(group);
             metadata.CustomSections.Add(new CustomSection("Viewer", "<View zoom=\"2\"><Note>n</Note></View>"));
             return metadata;
