@@ -636,6 +636,7 @@ namespace Rendario.Common.Metadata
         DetectorName = this.DetectorName,
         DetectorType = this.DetectorType,
         Inserted = this.Inserted,
+        Enabled = this.Enabled,
         CustomProperties = this.CustomProperties.Copy(),
         CustomSections = this.CustomSections.Copy(),
         MixContribution = this.MixContribution,
@@ -649,7 +650,10 @@ namespace Rendario.Common.Metadata
         InputCountRate = this.InputCountRate,
         OutputCountRate = this.OutputCountRate,
         Binning = this.Binning,
-        Shutters = this.Shutters.Copy()
+        Shutters = this.Shutters.Copy(),
+        ShutterState = this.ShutterState,
+        OffsetEnergy = this.OffsetEnergy,
+        ElectronicsNoise = this.ElectronicsNoise
       };
     }
   }

@@ -70,10 +70,8 @@ namespace Rendario.Common.Metadata
 
         void System.Collections.Generic.ICollection<IApertureQuantified>.CopyTo(IApertureQuantified[] array, int arrayIndex)
         {
-            // The array cast succeeds only if the caller's array was created as
-            // ApertureQuantified[] or a derived array type. An array created as
-            // IApertureQuantified[] throws InvalidCastException.
-            CopyTo((ApertureQuantified[])array, arrayIndex);
+            // The non-generic CopyTo copies each item into the interface-typed array.
+            ((System.Collections.ICollection)this).CopyTo(array, arrayIndex);
         }
 
         bool System.Collections.Generic.ICollection<IApertureQuantified>.Remove(IApertureQuantified item)
@@ -131,9 +129,8 @@ namespace Rendario.Common.Metadata
 
         void ICollection<IAperture>.CopyTo(IAperture[] array, int arrayIndex)
         {
-            // Same array rule as the IApertureQuantified view: only an array created as
-            // ApertureQuantified[] passes.
-            CopyTo((ApertureQuantified[])array, arrayIndex);
+            // As in the IApertureQuantified view, each item is copied into the interface-typed array.
+            ((System.Collections.ICollection)this).CopyTo(array, arrayIndex);
         }
 
         bool ICollection<IAperture>.Remove(IAperture item)
@@ -159,9 +156,11 @@ namespace Rendario.Common.Metadata
         /// <returns></returns>
         public IApertureCollection Clone()
         {
-            // Only the list object is duplicated; both lists refer to the same ApertureQuantified
-            // instances.
-            return (ApertureCollection)this.MemberwiseClone();
+            // Only the list object is duplicated, with its own storage; both lists refer to the
+            // same ApertureQuantified instances.
+            var clone = new ApertureCollection();
+            clone.AddRange(this);
+            return clone;
         }
 
         /// <summary>
@@ -219,13 +218,13 @@ namespace Rendario.Common.Metadata
         }
 
         /// <summary>
-        /// Always return true
+        /// Always return false, since ResetValue does nothing
         /// </summary>
         /// <param name="component"></param>
         /// <returns></returns>
         public override bool CanResetValue(object component)
         {
-            return true;
+            return false;
         }
 
         /// <summary>

@@ -310,10 +310,12 @@ namespace Rendario.Common.Metadata
         /// <returns></returns>
         public IAperture Clone()
         {
-            // MemberwiseClone copies every field, including the PropertyChanged delegate. The
-            // clone therefore raises events to the same subscribers and shares the same Diameter
+            // MemberwiseClone copies every field, including the PropertyChanged delegate, which
+            // is cleared so the clone starts with no subscribers. It shares the same Diameter
             // instance.
-            return ((IAperture)MemberwiseClone());
+            var clone = (ApertureQuantified)MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
 
         /// <summary>

@@ -18,12 +18,14 @@ namespace Rendario.Common.Metadata
     public class CustomSectionCollection : List<CustomSection>
     {
         /// <summary>
-        /// Shallow copy: the result points to the same internal item storage, so changes through
-        /// either list can affect the other.
+        /// Shallow copy: the result holds the same sections in its own storage, so adding to or
+        /// changing either list leaves the other as it is.
         /// </summary>
         public CustomSectionCollection Clone()
         {
-            return (CustomSectionCollection)this.MemberwiseClone();
+            var clone = new CustomSectionCollection();
+            clone.AddRange(this);
+            return clone;
         }
 
         /// <summary>

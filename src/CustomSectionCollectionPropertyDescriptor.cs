@@ -36,7 +36,7 @@ namespace Rendario.Common.Metadata
 
         public override bool CanResetValue(object component)
         {
-            return true;
+            return false;
         }
 
         public override Type ComponentType

@@ -112,10 +112,8 @@ namespace Rendario.Common.Metadata
     /// <param name="arrayIndex">The zero-based index in array at which copying begins.</param>
     void ICollection< IDetectorQuantified >.CopyTo( IDetectorQuantified[] array, int arrayIndex )
     {
-      // The array cast succeeds only when the caller's array was created as DetectorQuantified[]
-      // (array covariance); a plain IDetectorQuantified[] throws InvalidCastException even if
-      // empty.
-      CopyTo( (DetectorQuantified[])array, arrayIndex );
+      // The non-generic CopyTo copies each item into the interface-typed array.
+      ( (System.Collections.ICollection)this ).CopyTo( array, arrayIndex );
     }
 
     /// <summary>
@@ -230,8 +228,8 @@ namespace Rendario.Common.Metadata
     /// <param name="arrayIndex">The zero-based index in array at which copying begins.</param>
     void ICollection< IDetector >.CopyTo( IDetector[] array, int arrayIndex )
     {
-      // Requires an array created as DetectorQuantified[]; an IDetector[] throws on the cast.
-      CopyTo( (DetectorQuantified[])array, arrayIndex );
+      // Copies each item into the IDetector[] through the non-generic CopyTo.
+      ( (System.Collections.ICollection)this ).CopyTo( array, arrayIndex );
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace Rendario.Common.Metadata
 
     public override bool CanResetValue( object component )
     {
-      return true;
+      return false;
     }
 
     public override Type ComponentType
@@ -50,10 +50,12 @@ namespace Rendario.Common.Metadata
     {
       get
       {
+        // Like the other members, an index past Count gives an empty name instead of throwing.
+        if ( index >= collection.Count )
+          return string.Empty;
         DetectorQuantified detectorQuantified = collection[ index ];
         // The type name without the "Quantified" suffix, e.g. a type named FooQuantified shows as
-        // "Foo"; unlike the other members, this has no bounds check and throws once the index is
-        // past Count.
+        // "Foo".
         return detectorQuantified.GetType().Name.Replace( "Quantified", string.Empty );
       }
     }

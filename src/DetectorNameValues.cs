@@ -3,8 +3,8 @@ using System;
 namespace Rendario.Common.Metadata
 {
     /// <summary>
-    /// Detector names kept as static fields. DetectorNameValuesConverter lists the field names
-    /// through reflection, so renaming a field changes the drop-down, and changing a string value
+    /// Detector names kept as static fields. DetectorNameValuesConverter lists the values
+    /// through reflection, so changing a string value changes the drop-down, and renaming a field
     /// does not.
     /// </summary>
     [Serializable]
@@ -34,8 +34,8 @@ namespace Rendario.Common.Metadata
         public static readonly string ICE = "ICE";
         public static readonly string QuadBSED = "Quad BSED";
         /// <summary>
-        /// This field and the next hold the same string. The converter still shows both, since it
-        /// lists field names.
+        /// This field and the next hold the same string. The converter shows it once, since it
+        /// lists values.
         /// </summary>
         public static readonly string DualBSED_10mm = "Dual BSED";
         public static readonly string DualBSED_19mm = "Dual BSED";

@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.Reflection;
 
     /// <summary>
-    /// Offers DetectorNameValues field names as suggestions, while still allowing any text.
+    /// Offers DetectorNameValues values as suggestions, while still allowing any text.
     /// </summary>
     public class DetectorNameValuesConverter : StringConverter
     {
@@ -23,11 +23,12 @@ namespace Rendario.Common.Metadata
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ArrayList names = new ArrayList();
-            // Entries are field names such as "BM_Camera", not the stored value "BM-Camera".
+            // Entries are the stored values such as "BM-Camera", each once, not the field names.
             FieldInfo[] fields = typeof(DetectorNameValues).GetFields(BindingFlags.Static | BindingFlags.Public);
             foreach (FieldInfo fi in fields)
             {
-                names.Add(fi.Name);
+                if (!names.Contains(fi.GetValue(null)))
+                    names.Add(fi.GetValue(null));
             }
 
             // Alphabetical order; fields added to the struct appear automatically in sorted

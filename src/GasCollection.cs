@@ -73,9 +73,8 @@ namespace Rendario.Common.Metadata
 
         void ICollection<IGasQuantified>.CopyTo(IGasQuantified[] array, int arrayIndex)
         {
-            // The caller's array must have been created as GasQuantified[]. An array created as
-            // IGasQuantified[] fails the cast even when it holds only GasQuantified items.
-            base.CopyTo((GasQuantified[]) array, arrayIndex);
+            // The non-generic CopyTo copies each item into the interface-typed array.
+            ((System.Collections.ICollection) this).CopyTo(array, arrayIndex);
         }
 
         bool ICollection<IGasQuantified>.Remove(IGasQuantified item)
@@ -123,7 +122,7 @@ namespace Rendario.Common.Metadata
 
         void ICollection<IGas>.CopyTo(IGas[] array, int arrayIndex)
         {
-            base.CopyTo((GasQuantified[]) array, arrayIndex);
+            ((System.Collections.ICollection) this).CopyTo(array, arrayIndex);
         }
 
         bool ICollection<IGas>.Remove(IGas item)
@@ -146,11 +145,14 @@ namespace Rendario.Common.Metadata
         #region Cloning and Copying
 
         /// <summary>
-        /// Shallow: the clone holds the same GasQuantified instances as this list.
+        /// Shallow: the clone holds the same GasQuantified instances as this list, in its own
+        /// storage.
         /// </summary>
         public IGasCollectionQuantified Clone()
         {
-            return ((GasCollection)this.MemberwiseClone());
+            var clone = new GasCollection();
+            clone.AddRange(this);
+            return clone;
         }
 
         /// <summary>
@@ -198,7 +200,7 @@ namespace Rendario.Common.Metadata
 
         public override bool CanResetValue(object component)
         {
-            return true;
+            return false;
         }
 
         public override Type ComponentType

@@ -25,6 +25,18 @@ namespace Rendario.Common.Metadata
         {
             return (destinationType == typeof(InstanceDescriptor) || base.CanConvertTo(context, destinationType));
         }
+
+        /// <summary> Converts a gas to an InstanceDescriptor that calls its (gasType, crucibleTemperature)
+        /// constructor, and any other value the default way.
+        /// </summary>
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        {
+            var gas = value as GasQuantified;
+            if (destinationType == typeof(InstanceDescriptor) && gas != null)
+                return new InstanceDescriptor(typeof(GasQuantified).GetConstructor(new[] { typeof(string), typeof(Temperature) }),
+                                              new object[] { gas.GasType, gas.CrucibleTemperature });
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
     
         /// <summary> Returns whether this converter can convert an object of one type to the type of this 
         /// converter.

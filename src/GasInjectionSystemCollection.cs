@@ -108,9 +108,8 @@ namespace Rendario.Common.Metadata
     /// <param name="arrayIndex">The zero-based index in array at which copying begins.</param>
     void ICollection< IGisQuantified >.CopyTo( IGisQuantified[] array, int arrayIndex )
     {
-      // Succeeds only if the caller's array is really a GisQuantified[]; an IGisQuantified[]
-      // throws even when empty.
-      CopyTo( (GisQuantified[])array, arrayIndex );
+      // The non-generic CopyTo copies each item into the interface-typed array.
+      ( (System.Collections.ICollection)this ).CopyTo( array, arrayIndex );
     }
 
     /// <summary>
@@ -222,8 +221,8 @@ namespace Rendario.Common.Metadata
     /// <param name="arrayIndex">The zero-based index in array at which copying begins.</param>
     void ICollection< IGis >.CopyTo( IGis[] array, int arrayIndex )
     {
-      // Needs an array created as GisQuantified[]; an IGis[] throws.
-      CopyTo( (GisQuantified[])array, arrayIndex );
+      // Copies each item into the IGis[] through the non-generic CopyTo.
+      ( (System.Collections.ICollection)this ).CopyTo( array, arrayIndex );
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace Rendario.Common.Metadata
 
     public override bool CanResetValue(object component)
     {
-      return true;
+      return false;
     }
 
     public override Type ComponentType

@@ -112,12 +112,14 @@ namespace Rendario.Common.Metadata
         #region Cloning and Copying
 
         /// <summary>
-        /// Shallow. The clone shares the Temperature instance and also the PropertyChanged
-        /// handlers, since MemberwiseClone copies the event's delegate field.
+        /// Shallow. The clone shares the Temperature instance; the PropertyChanged handlers that
+        /// MemberwiseClone copies are cleared, so it starts with no subscribers.
         /// </summary>
         public IGasQuantified Clone()
         {
-            return ((GasQuantified)MemberwiseClone());
+            var clone = (GasQuantified)MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace Rendario.Common.Metadata
 {
     /// <summary>
     /// Gas names. The field names have no spaces and the values do, and the drop-down shows the
-    /// field names.
+    /// values.
     /// </summary>
     [Serializable]
     public struct GasTypeValues

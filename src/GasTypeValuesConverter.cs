@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.ComponentModel;
 
     /// <summary>
-    /// Offers GasTypeValues field names as suggestions, while still allowing any text.
+    /// Offers GasTypeValues values as suggestions, while still allowing any text.
     /// </summary>
     public class GasTypeValuesConverter : StringConverter
     {
@@ -25,12 +25,11 @@ namespace Rendario.Common.Metadata
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ArrayList names = new ArrayList();
-            // Entries are field names such as "PlatinumDeposition", not the spaced value "Platinum
-            // Deposition".
+            // Entries are the spaced values such as "Platinum Deposition", not the field names.
             FieldInfo[] fields = typeof(GasTypeValues).GetFields(BindingFlags.Static | BindingFlags.Public);
             foreach (FieldInfo fi in fields)
             {
-                names.Add(fi.Name);
+                names.Add(fi.GetValue(null));
             }
 
             // Sorted with default string comparison, not in declaration order.

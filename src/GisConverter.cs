@@ -30,8 +30,8 @@ namespace Rendario.Common.Metadata
       {
         GisQuantified gis = (GisQuantified)value;
         // Here the port number leads and the name is appended, e.g. port 3, name "A" gives
-        // "GasInjectionSystem: 3 : A"; Int32.MinValue means unset.
-        if (gis.PortNumber != Int32.MinValue)
+        // "GasInjectionSystem: 3 : A"; null or Int32.MinValue means unset.
+        if (gis.PortNumber.HasValue && gis.PortNumber != Int32.MinValue)
         {
           return string.Format("GasInjectionSystem: {0}{1}", gis.PortNumber, string.IsNullOrEmpty(gis.PortName) ? string.Empty : " : " + gis.PortName);
         }

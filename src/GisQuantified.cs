@@ -319,7 +319,9 @@ namespace Rendario.Common.Metadata {
         /// carried into the result.
         /// </summary>
         public IGisQuantified Clone() {
-            return (GisQuantified) MemberwiseClone();
+            var clone = (GisQuantified) MemberwiseClone();
+            clone.PropertyChanged = null;
+            return clone;
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using System;
 namespace Rendario.Common.Metadata
 {  
     /// <summary>
-    /// Illumination types. The drop-down shows "BrightField" where the value is "Bright-Field".
+    /// Illumination types. The drop-down shows the values, such as "Bright-Field".
     /// </summary>
     [Serializable]
     public struct IlluminationTypeValues

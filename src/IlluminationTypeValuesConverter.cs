@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.ComponentModel;
 
     /// <summary>
-    /// Offers IlluminationTypeValues field names as suggestions, while still allowing any text.
+    /// Offers IlluminationTypeValues values as suggestions, while still allowing any text.
     /// </summary>
     public class IlluminationTypeValuesConverter : StringConverter
     {
@@ -25,12 +25,11 @@ namespace Rendario.Common.Metadata
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ArrayList names = new ArrayList();
-            // Entries are field names such as "BrightField", not the hyphenated value
-            // "Bright-Field".
+            // Entries are the values such as "Bright-Field", not the field names.
             FieldInfo[] fields = typeof(IlluminationTypeValues).GetFields(BindingFlags.Static | BindingFlags.Public);
             foreach (FieldInfo fi in fields)
             {
-                names.Add(fi.Name);
+                names.Add(fi.GetValue(null));
             }
 
             // Sorted with default string comparison, not in declaration order.

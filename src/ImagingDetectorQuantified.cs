@@ -682,9 +682,9 @@ namespace Rendario.Common.Metadata
         [EditorBrowsable(EditorBrowsableState.Never)]
         public new IImagingDetectorQuantified Clone()
         {
-            // MemberwiseClone copies references, so Shutters and the other reference-type fields
-            // are shared with the original. For an independent Shutters collection, use Copy.
-            return (ImagingDetectorQuantified)MemberwiseClone();
+            // Copy gives the clone its own Shutters and custom collections, so changing them
+            // leaves the original as it is.
+            return Copy();
         }
 
         /// <summary>
@@ -701,6 +701,7 @@ namespace Rendario.Common.Metadata
                                DetectorName = DetectorName,
                                DetectorType = DetectorType,
                                Inserted = Inserted,
+                               Enabled = Enabled,
                                CustomProperties = CustomProperties.Copy(),
                                CustomSections = CustomSections.Copy(),
                                ExposureMode = ExposureMode,

@@ -3,8 +3,8 @@ using System;
 namespace Rendario.Common.Metadata
 {
     /// <summary>
-    /// Instrument model names. The converter shows the field names, which use underscores or no
-    /// spaces. For example, "CLM_Certus" is listed for the value "CLM / Certus".
+    /// Instrument model names. The converter shows the values; the field names use underscores or
+    /// no spaces. For example, "CLM / Certus" is listed for the field "CLM_Certus".
     /// </summary>
     [Serializable]
     public struct InstrumentModelValues

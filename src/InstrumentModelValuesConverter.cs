@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.Reflection;
 
     /// <summary>
-    /// Offers InstrumentModelValues field names as suggestions, while still allowing any text.
+    /// Offers InstrumentModelValues values as suggestions, while still allowing any text.
     /// </summary>
     public class InstrumentModelValuesConverter : StringConverter
     {
@@ -25,11 +25,11 @@ namespace Rendario.Common.Metadata
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ArrayList names = new ArrayList();
-            // Entries are field names such as "Titan_80_300", not the value "Titan-80-300".
+            // Entries are the values such as "Titan-80-300", not the field names.
             FieldInfo[] fields = typeof(InstrumentModelValues).GetFields(BindingFlags.Static | BindingFlags.Public);
             foreach (FieldInfo fi in fields)
             {
-                names.Add(fi.Name);
+                names.Add(fi.GetValue(null));
             }
 
             // Sorted with default string comparison, not in declaration order.

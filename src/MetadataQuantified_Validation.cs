@@ -11,10 +11,12 @@ namespace Rendario.Common.Metadata
     public sealed partial class MetadataQuantified
     {
         /// <summary>
-        /// Collects messages for one validation run. Because it is static, it is shared by all
-        /// instances and cleared at the start of each run.
+        /// Collects messages for one validation run. It is kept per thread, so runs on other
+        /// threads don't share it, and cleared at the start of each run.
         /// </summary>
-        private static readonly StringBuilder ValidationErrors = new StringBuilder();
+        private static StringBuilder ValidationErrors => validationErrors ??= new StringBuilder();
+        [ThreadStatic]
+        private static StringBuilder validationErrors;
 
         /// <summary>
         /// Returns a shallow copy of the object.

@@ -3,8 +3,7 @@ using System;
 namespace Rendario.Common.Metadata
 {
     /// <summary>
-    /// Port names. The values are short spaced forms such as "Au dep", while the drop-down lists
-    /// "Audep".
+    /// Port names. The values are short spaced forms such as "Au dep", which the drop-down lists.
     /// </summary>
     [Serializable]
     public struct PortNameValues

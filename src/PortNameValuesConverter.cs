@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.ComponentModel;
 
     /// <summary>
-    /// Offers PortNameValues field names as suggestions, while still allowing any text.
+    /// Offers PortNameValues values as suggestions, while still allowing any text.
     /// </summary>
     public class PortNameValuesConverter : StringConverter
     {
@@ -25,11 +25,11 @@ namespace Rendario.Common.Metadata
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             ArrayList names = new ArrayList();
-            // Entries are field names such as "Audep", not the spaced value "Au dep".
+            // Entries are the spaced values such as "Au dep", not the field names.
             FieldInfo[] fields = typeof(PortNameValues).GetFields(BindingFlags.Static | BindingFlags.Public);
             foreach (FieldInfo fi in fields)
             {
-                names.Add(fi.Name);
+                names.Add(fi.GetValue(null));
             }
 
             // Sorted with default string comparison, not in declaration order.

@@ -239,9 +239,9 @@ namespace Rendario.Common.Metadata
                 }
             }
 
-            // The subtree has been read to its end, so this moves the outer reader past the end
-            // tag.
-            reader.ReadEndElement();
+            // The subtree has been read to its end, so the outer reader is on the end tag, or on
+            // the element itself when it was written empty; this moves past either.
+            reader.Read();
         }
 
         static double? TryParseAsNullableDouble(string content)
@@ -334,6 +334,12 @@ namespace Rendario.Common.Metadata
                 if (value is ReferenceTransformation)
                     return ((ReferenceTransformation)value).ToString();
             }
+            if (destinationType == typeof(InstanceDescriptor) && value is ReferenceTransformation)
+            {
+                var t = (ReferenceTransformation)value;
+                return new InstanceDescriptor(typeof(ReferenceTransformation).GetConstructor(new[] { typeof(double?), typeof(double?), typeof(double?), typeof(double?), typeof(double?), typeof(double?), typeof(Unit?) }),
+                                              new object[] { t.M11, t.M12, t.M21, t.M22, t.OffsetX, t.OffsetY, t.Unit });
+            }
             return base.ConvertTo(context, culture, value, destinationType);
         }
 
@@ -355,15 +361,15 @@ namespace Rendario.Common.Metadata
         /// <returns></returns>
         public override object CreateInstance(ITypeDescriptorContext context, IDictionary propertyValues)
         {
-            // Each value is cast to a non-nullable double, so a null entry in the dictionary
-            // throws here instead of producing an unset member.
-            ReferenceTransformation vectors = new ReferenceTransformation((double)propertyValues["M11"],
-                                    (double)propertyValues["M12"],
-                                    (double)propertyValues["M21"],
-                                    (double)propertyValues["M22"],
-                                    (double)propertyValues["OffsetX"],
-                                    (double)propertyValues["OffsetY"],
-                                    (Unit)propertyValues["Unit"]
+            // Each value is cast to a nullable double, so a null entry in the dictionary gives an
+            // unset member.
+            ReferenceTransformation vectors = new ReferenceTransformation((double?)propertyValues["M11"],
+                                    (double?)propertyValues["M12"],
+                                    (double?)propertyValues["M21"],
+                                    (double?)propertyValues["M22"],
+                                    (double?)propertyValues["OffsetX"],
+                                    (double?)propertyValues["OffsetY"],
+                                    (Unit?)propertyValues["Unit"]
                                    );
 
             return vectors;

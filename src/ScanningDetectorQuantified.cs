@@ -615,6 +615,7 @@ For example, ""+A+B-C-D"" means 1.0 contribution from A and B and -1.0 contribut
 				DetectorName = DetectorName, 
 				DetectorType = DetectorType,
 				Inserted = Inserted,
+				Enabled = Enabled,
 				CustomProperties = CustomProperties.Copy(),
 				CustomSections = CustomSections.Copy(),
 				MixContribution = MixContribution,

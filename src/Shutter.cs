@@ -99,11 +99,14 @@ namespace Rendario.Common.Metadata
             if (reader == null)
                 return;
 
-            // A Shutter element with no attributes is still not consumed here, and it keeps its
-            // default values.
+            // A Shutter element with no attributes is consumed here, and it keeps its default
+            // values.
             reader.MoveToContent();
             if (!reader.HasAttributes)
+            {
+                reader.Skip();
                 return;
+            }
 
             string type = reader.GetAttribute("type");
             string position = reader.GetAttribute("position");
@@ -146,8 +149,8 @@ namespace Rendario.Common.Metadata
                 Position = potentialShutterType;
             }
 
-            // Moves past the start element. Only an empty element is fully consumed this way.
-            reader.Read();
+            // Moves past the whole element, whether it is empty or has a closing tag.
+            reader.Skip();
         }
 
         public void WriteXml(System.Xml.XmlWriter writer)
@@ -195,9 +198,9 @@ namespace Rendario.Common.Metadata
         /// <returns></returns>
         public ShutterCollection Clone()
         {
-            // This is a shallow clone that reuses the internal storage of List<T>, so a change to
-            // either list can show up in the other. Use Copy for a list with its own storage.
-            return (ShutterCollection)this.MemberwiseClone();
+            // The clone has its own storage, so adding to or changing either list leaves the other
+            // as it is. Shutter is a struct, so its items are copies too.
+            return FromList(this);
         }
 
         /// <summary>
@@ -242,7 +245,7 @@ namespace Rendario.Common.Metadata
 
         public override bool CanResetValue(object component)
         {
-            return true;
+            return false;
         }
 
         public override Type ComponentType

@@ -59,6 +59,44 @@ namespace Rendario.Common.Metadata.Tests
             var apertures = metadata.Optics.Apertures.Copy();
             apertures.Add(new ApertureQuantified(3));
             Assert.Single(metadata.Optics.Apertures);
+
+            var eds = (AnalyticalDetectorQuantified)metadata.Detectors[2];
+            eds.Enabled = true;
+            eds.ShutterState = ShutterState.Closed;
+            eds.OffsetEnergy = new Voltage(2);
+            eds.ElectronicsNoise = new ElectronVolt(60);
+            var edsCopy = (AnalyticalDetectorQuantified)eds.Copy();
+            Assert.Equal(true, edsCopy.Enabled);
+            Assert.Equal(ShutterState.Closed, edsCopy.ShutterState);
+            Assert.Equal(new Voltage(2), edsCopy.OffsetEnergy);
+            Assert.Equal(new ElectronVolt(60), edsCopy.ElectronicsNoise);
+        }
+
+        [Fact]
+        public void ClonedListsHaveTheirOwnStorage()
+        {
+            var metadata = Sample.Metadata();
+            var imaging = (ImagingDetectorQuantified)metadata.Detectors[1];
+            ((ImagingDetectorQuantified)imaging.Clone()).Shutters.Add(new Shutter("PostSpecimen"));
+            Assert.Single(imaging.Shutters);
+
+            var shutters = imaging.Shutters.Clone();
+            shutters[0] = new Shutter("PostSpecimen");
+            Assert.Equal("PreSpecimen", imaging.Shutters[0].Position);
+
+            var apertures = (ApertureCollection)metadata.Optics.Apertures.Clone();
+            apertures[0] = new ApertureQuantified(3);
+            Assert.Equal(2, metadata.Optics.Apertures[0].Number);
+
+            var gases = metadata.GasInjectionSystems[0].Gases;
+            var gasesClone = (GasCollection)gases.Clone();
+            gasesClone[0] = new GasQuantified("C");
+            Assert.Equal("Pt", gases[0].GasType);
+            Assert.Same(gases[1], gasesClone[1]);
+
+            var sections = metadata.CustomSections.Clone();
+            sections[0] = new CustomSection("Other", "<Other/>");
+            Assert.Equal("Viewer", metadata.CustomSections[0].Scope);
         }
     }
 }

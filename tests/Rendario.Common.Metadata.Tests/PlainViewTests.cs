@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using Rendario.Common.Metadata.Interfaces;
+using Rendario.Common.Metadata.Interfaces.Quantified;
 using Rendario.Common.Quantities;
 using Xunit;
 
@@ -82,6 +84,23 @@ namespace Rendario.Common.Metadata.Tests
             Assert.Equal(320, gis.Gases[1].CrucibleTemperature);
             gis.NeedleTemperature = 300;
             Assert.Equal(new Temperature(300), metadata.GasInjectionSystems[0].NeedleTemperature);
+        }
+
+        [Fact]
+        public void CollectionsCopyIntoListsOfTheirInterfaces()
+        {
+            var metadata = Sample.Metadata();
+            var gis = metadata.GasInjectionSystems[0];
+            var aperture = metadata.Optics.Apertures[0];
+
+            Assert.Same(metadata.Detectors[2], new List<IDetector>(metadata.Detectors)[2]);
+            Assert.Same(metadata.Detectors[2], new List<IDetectorQuantified>(metadata.Detectors)[2]);
+            Assert.Same(gis.Gases[1], new List<IGas>(gis.Gases)[1]);
+            Assert.Same(gis.Gases[1], new List<IGasQuantified>(gis.Gases)[1]);
+            Assert.Same(gis, new List<IGis>(metadata.GasInjectionSystems)[0]);
+            Assert.Same(gis, new List<IGisQuantified>(metadata.GasInjectionSystems)[0]);
+            Assert.Same(aperture, new List<IAperture>(metadata.Optics.Apertures)[0]);
+            Assert.Same(aperture, new List<IApertureQuantified>(metadata.Optics.Apertures)[0]);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
 using System.Linq;
 using Rendario.Common.Quantities;
 using Xunit;
@@ -42,6 +43,8 @@ namespace Rendario.Common.Metadata.Tests
             var rows = detectors.Converter.GetProperties(null, metadata.Detectors, null).Cast<PropertyDescriptor>().ToList();
             Assert.Equal(new[] { "ScanningDetector", "ImagingDetector", "AnalyticalDetector" }, rows.Select(row => row.DisplayName));
             Assert.Same(metadata.Detectors[1], rows[1].GetValue(metadata.Detectors));
+            metadata.Detectors.RemoveAt(2);
+            Assert.Equal("", rows[2].DisplayName);
 
             var gis = metadata.GasInjectionSystems[0];
             var gases = Property(gis, "Gases").Converter.GetProperties(null, gis.Gases, null);
@@ -78,6 +81,22 @@ namespace Rendario.Common.Metadata.Tests
             Assert.False(Property(detector, "Signal").Converter.GetStandardValuesExclusive());
             Assert.Contains(nameof(LabelTypeValues.Barcode), StandardValues(new Label(), "Type"));
             Assert.Contains(nameof(InstrumentClassValues.SEM), StandardValues(new InstrumentQuantified(), "InstrumentClass"));
+            Assert.Contains("Bright-Field", new IlluminationTypeValuesConverter().GetStandardValues().Cast<string>());
+            Assert.Single(StandardValues(detector, "DetectorName"), "Dual BSED");
+        }
+
+        [Fact]
+        public void ValuesAreRecreatedFromTheirPropertiesAndForTheDesigner()
+        {
+            var converter = TypeDescriptor.GetConverter(typeof(ReferenceTransformation));
+            var values = new Hashtable { { "M11", 2.0 }, { "M12", null }, { "M21", null }, { "M22", 2.0 }, { "OffsetX", null }, { "OffsetY", null }, { "Unit", null } };
+            Assert.Equal(new ReferenceTransformation(2, null, null, 2, null, null, null), converter.CreateInstance(null, values));
+
+            var transformation = new ReferenceTransformation(1, 0, 0, 1, 0.5, -0.5, Unit.Meter);
+            Assert.Equal(transformation, ((InstanceDescriptor)converter.ConvertTo(transformation, typeof(InstanceDescriptor))).Invoke());
+            var gas = new GasQuantified("W", new Temperature(320));
+            var created = (GasQuantified)((InstanceDescriptor)TypeDescriptor.GetConverter(gas).ConvertTo(gas, typeof(InstanceDescriptor))).Invoke();
+            Assert.Equal(new Temperature(320), created.CrucibleTemperature);
         }
 
         static string[] StandardValues(object component, string property)

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Rendario.Common.Quantities;
 using Xunit;
 
@@ -34,6 +36,25 @@ namespace Rendario.Common.Metadata.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void EmptyAndClosedElementsAreReadWithWhatFollows()
+        {
+            var xml = Regex.Replace(Sample.Metadata().Serialize(), "<ReferenceTransformation>.*</ReferenceTransformation>", "<ReferenceTransformation />", RegexOptions.Singleline)
+                .Replace("<Shutter type=\"Rolling\" position=\"PreSpecimen\" />",
+                         "<Shutter></Shutter><Shutter type=\"Rolling\" position=\"PreSpecimen\"></Shutter><Shutter position=\"PostSpecimen\" />");
+
+            var read = Task.Run(() => MetadataQuantified.Deserialize(xml));
+            Assert.True(read.Wait(TimeSpan.FromSeconds(30)), "reading did not end");
+            var m = read.Result;
+
+            Assert.Equal(new ReferenceTransformation(), m.BinaryResult.ReferenceTransformation);
+            Assert.Equal(0.25, (double)m.BinaryResult.AcquisitionArea.Value.Height);
+            var imaging = (ImagingDetectorQuantified)m.Detectors[1];
+            Assert.Equal(new[] { new Shutter(), new Shutter(ShutterType.Rolling, "PreSpecimen"), new Shutter("PostSpecimen") }, imaging.Shutters);
+            Assert.Equal(DarkGainCorrectionType.DarkGain, imaging.DarkGainCorrectionType);
+            Assert.Equal(3, m.Detectors.Count);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Rendario.Common.Metadata.Tests
@@ -23,6 +25,19 @@ namespace Rendario.Common.Metadata.Tests
             Assert.False(metadata.IsValid(out exception));
             Assert.Contains("DetectorName", exception.Message);
             Assert.False(MetadataQuantified.Validate(metadata));
+        }
+
+        [Fact]
+        public void RunsOnOtherThreadsDoNotMixTheirMessages()
+        {
+            var valid = Sample.Metadata();
+            var invalid = Sample.Metadata();
+            invalid.Detectors[0].DetectorName = null;
+
+            var results = new bool[40];
+            Parallel.For(0, results.Length, i => results[i] = (i % 2 == 0 ? valid : invalid).IsValid());
+
+            Assert.Equal(Enumerable.Range(0, results.Length).Select(i => i % 2 == 0), results);
         }
     }
 }

@@ -246,7 +246,7 @@ namespace Rendario.Common.Metadata.Interfaces.DataTypes
             // one that takes parameters or returns another type throws. Any stops at the first
             // true; a type with no matching method yields false.
             return methods.Where(methodInfo => methodInfo.Name.Contains("ShouldSerialize") &&
-                                              methodInfo.Name != System.Reflection.MethodInfo.GetCurrentMethod().Name)
+                                              methodInfo.Name != nameof(ShouldSerialize))
                           .Any(methodInfo => (bool)methodInfo.Invoke(value, null));
         }
     }
