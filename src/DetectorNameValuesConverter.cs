@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.Reflection;
 
     /// <summary>
-    /// Offers DetectorNameValues values as suggestions, while still allowing any text.
+    /// Offers the DetectorNameValues strings as suggestions, while still allowing any text.
     /// </summary>
     public class DetectorNameValuesConverter : StringConverter
     {

@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.ComponentModel;
 
     /// <summary>
-    /// Offers GasTypeValues values as suggestions, while still allowing any text.
+    /// Offers the GasTypeValues strings as suggestions, while still allowing any text.
     /// </summary>
     public class GasTypeValuesConverter : StringConverter
     {

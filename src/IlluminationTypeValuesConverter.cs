@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.ComponentModel;
 
     /// <summary>
-    /// Offers IlluminationTypeValues values as suggestions, while still allowing any text.
+    /// Offers the IlluminationTypeValues strings as suggestions, while still allowing any text.
     /// </summary>
     public class IlluminationTypeValuesConverter : StringConverter
     {

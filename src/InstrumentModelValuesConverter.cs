@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.Reflection;
 
     /// <summary>
-    /// Offers InstrumentModelValues values as suggestions, while still allowing any text.
+    /// Offers the InstrumentModelValues strings as suggestions, while still allowing any text.
     /// </summary>
     public class InstrumentModelValuesConverter : StringConverter
     {

@@ -8,7 +8,7 @@ namespace Rendario.Common.Metadata
     using System.ComponentModel;
 
     /// <summary>
-    /// Offers PortNameValues values as suggestions, while still allowing any text.
+    /// Offers the PortNameValues strings as suggestions, while still allowing any text.
     /// </summary>
     public class PortNameValuesConverter : StringConverter
     {
