@@ -25,7 +25,7 @@ namespace Rendario.Common.Metadata
     ]
     public class GasCollection : List<GasQuantified>, IGasCollectionQuantified
     {
-        #region IList<IGasProperties> Members
+        #region IList<IGasQuantified> Members
 
         /// <summary>
         /// The PropertyGrid doesn't seem to have a problem making it read-only,
@@ -39,7 +39,7 @@ namespace Rendario.Common.Metadata
 
         #endregion
 
-        #region IList<IGasProperties> Implementation
+        #region IList<IGasQuantified> and IList<IGas> Implementation
 
         /// <summary>
         /// An item that is not a GasQuantified throws InvalidCastException, while null passes the

@@ -345,7 +345,7 @@ namespace Rendario.Common.Metadata {
         }
         #endregion
 
-        #region crap
+        #region Custom "ShouldSerialize"
 
         internal Boolean ShouldSerializeClass() {
             // The cast to object picks the object overload of ShouldSerialize rather than any

@@ -54,9 +54,9 @@ namespace Rendario.Common.Metadata
         /// </summary>
         public static Boolean LoadFromFile(string fileName, out IMetadataQuantified obj, out Exception exception)
         {
-            MetadataQuantified oObj;
-            var rtn = LoadFromFile(fileName, out oObj, out exception);
-            obj = oObj;
+            MetadataQuantified metadata;
+            var rtn = LoadFromFile(fileName, out metadata, out exception);
+            obj = metadata;
             return rtn;
         }
 
@@ -69,9 +69,9 @@ namespace Rendario.Common.Metadata
         public static bool LoadFromFile(string fileName, out IMetadataQuantified obj)
         {
             Exception exception;
-            MetadataQuantified oObj;
-            var rtn = LoadFromFile(fileName, out oObj, out exception);
-            obj = oObj;
+            MetadataQuantified metadata;
+            var rtn = LoadFromFile(fileName, out metadata, out exception);
+            obj = metadata;
             return rtn;
         }
 

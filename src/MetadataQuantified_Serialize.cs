@@ -7,7 +7,7 @@ namespace Rendario.Common.Metadata
     public sealed partial class MetadataQuantified
     {
         private static XmlSerializer _serializer;
-        internal const string XSdResourcePath = "Rendario.Common.Metadata.XSD.RendarioMetadata1.0.xsd";
+        internal const string XsdResourcePath = "Rendario.Common.Metadata.XSD.RendarioMetadata1.0.xsd";
         /// <summary>
         /// The serializer is created on first use and reused, since building an XmlSerializer for a
         /// type is costly. There is no lock, so simultaneous first calls may each build one.
@@ -47,12 +47,12 @@ namespace Rendario.Common.Metadata
             // These prefixes are declared on the root element instead of the serializer's default
             // ones.
             namespaces.Add("nil", "http://schemas.rendario.com/Metadata/v1/2013/07");
-            var textWriter = new MemoryStream();
-            serializer.Serialize(textWriter, this, namespaces);
+            var stream = new MemoryStream();
+            serializer.Serialize(stream, this, namespaces);
             // The stream is rewound so the caller reads the XML from the start. The caller owns
             // and disposes the stream.
-            textWriter.Seek(0, SeekOrigin.Begin);
-            return textWriter;
+            stream.Seek(0, SeekOrigin.Begin);
+            return stream;
         }
 
         /// <summary>

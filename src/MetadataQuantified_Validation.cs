@@ -91,7 +91,7 @@ namespace Rendario.Common.Metadata
         {
             ValidationErrors.Remove(0, ValidationErrors.Length);
             // The schema is an embedded resource in the assembly that defines IMetadata.
-            using (Stream xSchemaStream = Assembly.GetAssembly(typeof(IMetadata)).GetManifestResourceStream(XSdResourcePath))
+            using (Stream xSchemaStream = Assembly.GetAssembly(typeof(IMetadata)).GetManifestResourceStream(XsdResourcePath))
             {
                 var readerSettings = new XmlReaderSettings();
                 readerSettings.ValidationType = ValidationType.Schema;

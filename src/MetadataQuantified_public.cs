@@ -430,7 +430,7 @@ namespace Rendario.Common.Metadata
             return ShouldSerializeHelpers.ShouldSerialize<CustomSection>(CustomSections);
         }
         #endregion
-        #region Interface CtrlEnums and properties
+        #region IMetadataQuantified properties
         /// <summary>
         /// Setters that use "as" turn a value of any other implementing type into null without
         /// throwing. That clears the section, and the getter then returns a new empty one.
@@ -510,7 +510,7 @@ namespace Rendario.Common.Metadata
             set { Sample = (SampleQuantified)value; }
         }
         #endregion
-        #region Interface NotifyClassMapping properties
+        #region IMetadata collection properties
         /// <summary>
         /// Both interface views read and write the same backing fields. A change through either one
         /// is seen by both and raises the same PropertyChanged.
@@ -527,7 +527,7 @@ namespace Rendario.Common.Metadata
             set { GasInjectionSystems = (GasInjectionSystemCollection)value; }
         }
         #endregion
-        #region Interface ClassMapping properties
+        #region IMetadata section properties
         IAcquisition Interfaces.IMetadata.Acquisition
         {
             get { return Acquisition; }

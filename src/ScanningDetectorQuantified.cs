@@ -361,7 +361,7 @@ For example, ""+A+B-C-D"" means 1.0 contribution from A and B and -1.0 contribut
 
 		//------------------------------
 
-		#region Non serialize Methods - IDoesSerialize (14)
+		#region ShouldSerialize Methods (14)
 
 		[EditorBrowsable( EditorBrowsableState.Never )]
 		public virtual bool ShouldSerializeMixContribution( )
@@ -451,7 +451,7 @@ For example, ""+A+B-C-D"" means 1.0 contribution from A and B and -1.0 contribut
 			return ShouldSerializeHelpers.ShouldSerialize( CollectionAngleRange );
 		}
 
-		#endregion Public Methods
+		#endregion ShouldSerialize Methods
 
 		//------------------------------
 
@@ -594,7 +594,7 @@ For example, ""+A+B-C-D"" means 1.0 contribution from A and B and -1.0 contribut
 
 		//------------------------------
 
-		#region IClonable<IScanningDetector> Members
+		#region Cloning and Copying
 
 		public new IScanningDetectorQuantified Clone( )
 		{
@@ -636,7 +636,7 @@ For example, ""+A+B-C-D"" means 1.0 contribution from A and B and -1.0 contribut
 			return detector;
 		}
 
-		#endregion IClonable<IScanningDetector> Members
+		#endregion Cloning and Copying
 
 		//------------------------------
 

@@ -196,7 +196,7 @@ namespace Rendario.Common.Metadata
                     // Stays default when the plain position has no tilt. Within a tilt, a missing
                     // alpha or beta stays a null Angle, so a tilt on one axis only is kept as
                     // such.
-                    TiltQuantified tiltQ = default(TiltQuantified);
+                    TiltQuantified tilt = default(TiltQuantified);
                     if (value.Tilt.HasValue)
                     {
                         Angle alpha = null;
@@ -209,12 +209,12 @@ namespace Rendario.Common.Metadata
                         {
                             beta = new Angle(value.Tilt.Value.Beta.Value);
                         }
-                        tiltQ = new TiltQuantified(alpha, beta);
+                        tilt = new TiltQuantified(alpha, beta);
                     }
                     // Assigns through the property, so listeners get one StagePosition
                     // notification for the whole position, not one per axis.
                     StagePosition = new StagePositionQuantified(new Length(value.X), new Length(value.Y), new Length(value.Z),
-                        new Angle(value.Rotation), tiltQ);
+                        new Angle(value.Rotation), tilt);
                 }
             }
         }
